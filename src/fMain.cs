@@ -111,11 +111,11 @@ namespace DrawLineDemoCSharp {
                 // 'remove' old line
                 this.axImageBox1.DrawLine(this.x1,this.y1,this.x2,this.y2);
 
-                // 'draw' new line
-                this.x2 = e.x;
                 // The pen mode includes pmXor, so drawing the same line twice restores the pixels
                 // under it. The erase above must therefore use the old end point, and the end
                 // point may only change after it.
+                // 'draw' new line
+                this.x2 = e.x;
                 this.y2 = e.y;
                 this.axImageBox1.DrawLine(this.x1, this.y1, this.x2, this.y2);
             }
